@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+using SimpleJSON;
+
+/// <summary>
+/// Vertical placement; Up is 0, Middle 1, Down 2.
+/// </summary>
+[System.Serializable]
+public enum Pos { Up, Middle, Down }

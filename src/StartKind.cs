@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+using SimpleJSON;
+
+/// <summary>
+/// Start modes; reordering changes the stored numbers of serialized values.
+/// </summary>
+[System.Serializable]
+public enum StartKind { JustStart, Touching, ComeFromLeft, ComeFromRight }

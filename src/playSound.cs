@@ -1,0 +1,26 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using SimpleJSON;
+
+[Serializable]
+[RequireComponent(typeof(AudioSource))]
+public class playSound : MonoBehaviour
+{
+    public bool chek;
+    bool once;
+
+    public void Update()
+    {
+        bool a = true;
+        // Setting chek plays the source once and clears chek; once skips only the very next frame.
+        if (chek == a && !once)
+        {
+            this.GetComponent<AudioSource>().Play();
+            chek = false;
+            once = true;
+        }
+        else
+            once = false;
+    }
+}

@@ -16,9 +16,9 @@ public class Insect : MonoBehaviour
 	{
 		while(true)
 		{
-			// Each frame the insect jitters by up to MoveRange * Timer units per second. The
+			// Each frame while enabled, the insect jitters by up to MoveRange * Timer units per second. The
 			// defaults 0.01 * 70 give 0.7.
-			transform.Translate(new Vector2(Random.Range(-MoveRange,MoveRange),Random.Range(-MoveRange,MoveRange)) * Timer * Time.deltaTime);
+			if(enabled)transform.Translate(new Vector2(Random.Range(-MoveRange,MoveRange),Random.Range(-MoveRange,MoveRange)) * Timer * Time.deltaTime);
 			yield return null;
 		}	
 	}

@@ -22,11 +22,6 @@ public class shakyZoom : MonoBehaviour
         StartCoroutine("Shake");
     }
     
-    public void Start()
-    {
-        StartCoroutine("Shake");
-    }
-
     public IEnumerator Shake() 
     {
         // The base size is read once per Shake run; sizes stay within FirstZoom ± ShakyAmount, so

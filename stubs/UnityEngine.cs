@@ -317,7 +317,7 @@ namespace UnityEngine
 	/// <summary>The stand-in's own API, not an engine name: the host starts scenes, runs frames and taps.</summary>
 	public static class Host
 	{
-		public const float Step = 0.02f;
+		const float Step = 0.02f;
 		public static readonly List<GameObject> objects = new List<GameObject>();
 		internal class Routine { public MonoBehaviour owner; public IEnumerator e; public float at; public int frame; }
 		internal static readonly List<Routine> routines = new List<Routine>();

@@ -188,6 +188,16 @@ public class TouchTests : SceneTest
 	}
 
 	[Fact]
+	public void FarsiDescriptionIsShownJoinedAndReversed()
+	{
+		Inventory inventory = Inventory("fa");
+		PickUp(inventory, "Key");
+		Assert.Equal("کلید", inventory.item.Single().itemDesc);
+		Host.Tap(722 + 32, 480 - 442);
+		Assert.Equal("\uFEAA\uFBFF\uFEE0\uFB90", Drawn("Label").Single().text);
+	}
+
+	[Fact]
 	public void DescriptionFollowsTheSavedLanguage()
 	{
 		foreach ((string lang, string description) in new[] { ("ch", "Key in Chinese"), ("de", null) })

@@ -39,7 +39,7 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		internal readonly List<Component> components = new List<Component>();
 		bool self = true;
-		public GameObject(string name = "GameObject") { this.name = name; Add(new Transform()); Host.objects.Add(this); }
+		public GameObject(string name) { this.name = name; Add(new Transform()); Host.objects.Add(this); }
 		public Transform transform => (Transform)components[0];
 		public bool activeSelf => self;
 		public bool active { get => self; set => SetActive(value); }

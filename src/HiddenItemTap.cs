@@ -44,8 +44,8 @@ public class HiddenItemTap : MonoBehaviour
 		{
 			timer+=1*Time.deltaTime;
 		}
-		// A pause longer than MaxTime resets the count.
-		if(timer>MaxTime)
+		// A pause longer than MaxTime resets the count, but not while the full count waits for its reveal.
+		if(timer>MaxTime && Taps!=MaxTaps)
 		{
 			Taps=0;
 			timer=0;

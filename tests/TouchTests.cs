@@ -88,7 +88,7 @@ public class TouchTests : SceneTest
 		stone.AddComponent<AudioSource>();
 		stone.AddComponent<Animation>();
 		HiddenItemTap hidden = stone.AddComponent<HiddenItemTap>();
-		(hidden.MaxTaps, hidden.MaxTime, hidden.AnimName, hidden.ObjectToActive) = (3, 1.5f, "open", new GameObject("Key"));
+		(hidden.MaxTaps, hidden.AnimName, hidden.ObjectToActive) = (3, "open", new GameObject("Key"));
 		hidden.ObjectToActive.SetActive(false);
 		return hidden;
 	}
@@ -108,7 +108,7 @@ public class TouchTests : SceneTest
 		Assert.True(hidden.GetComponent<Animation>().IsPlaying("open"));
 		Host.Run(1);
 		Host.Tap(400, 240);
-		Assert.Equal(0, hidden.Taps);
+		Assert.Equal(3, hidden.Taps);
 	}
 
 	[Fact]

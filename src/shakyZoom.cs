@@ -22,6 +22,13 @@ public class shakyZoom : MonoBehaviour
         StartCoroutine("Shake");
     }
     
+    // Disabling stops the shake and puts the base size back, so the next run reads it again.
+    public void OnDisable()
+    {
+        StopAllCoroutines();
+        ((Camera)this.GetComponent(typeof(Camera))).orthographicSize = FirstZoom;
+    }
+    
     public IEnumerator Shake() 
     {
         // The base size is read once per Shake run; sizes stay within FirstZoom ± ShakyAmount, so

@@ -48,7 +48,11 @@ namespace UnityEngine
 			if (self == value) return;
 			self = value;
 			if (value) foreach (Component c in components.ToList()) Host.Wake(c);
-			else Host.routines.RemoveAll(r => r.owner.gameObject == this);
+			else
+			{
+				foreach (Component c in components.ToList()) if (c.awoken && (c as Behaviour)?.enabled != false) Host.Send(c, "OnDisable");
+				Host.routines.RemoveAll(r => r.owner.gameObject == this);
+			}
 		}
 		internal void Add(Component c) { c.gameObject = this; components.Add(c); }
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
@@ -83,7 +87,7 @@ namespace UnityEngine
 		public bool enabled
 		{
 			get => on;
-			set { bool was = on; on = value; if (value && !was && awoken && gameObject.activeSelf) Host.Send(this, "OnEnable"); }
+			set { bool was = on; on = value; if (value != was && awoken && gameObject.activeSelf) Host.Send(this, value ? "OnEnable" : "OnDisable"); }
 		}
 	}
 
@@ -91,6 +95,7 @@ namespace UnityEngine
 	{
 		public void StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
 		public void StartCoroutine(string methodName) => Host.Send(this, methodName);
+		public void StopAllCoroutines() => Host.routines.RemoveAll(r => r.owner == this);
 	}
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]

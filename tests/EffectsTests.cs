@@ -96,7 +96,11 @@ public class EffectsTests : SceneTest
 	public void ZoomShakesWithinFirstZoomPlusMinusShakyAmount()
 	{
 		Camera camera = MainCamera();
-		camera.gameObject.AddComponent<shakyZoom>();
+		shakyZoom shaky = camera.gameObject.AddComponent<shakyZoom>();
+		Host.Run(1);
+		shaky.enabled = false;
+		Assert.Equal(5, camera.orthographicSize);
+		shaky.enabled = true;
 		for (int frame = 0; frame < 500; frame++)
 		{
 			Host.Frame();

@@ -81,7 +81,8 @@ public class Inventory : MonoBehaviour {
 			}
 			if(Text!=string.Empty)
 			{
-				timer+=1*Time.deltaTime;
+				// OnGUI runs for several events a frame; skipping the layout pass counts the time once.
+				if(Event.current.type!=EventType.Layout)timer+=1*Time.deltaTime;
 				// A description disappears 6 seconds after the last tap.
 				if(timer>6)
 				{

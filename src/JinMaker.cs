@@ -23,10 +23,10 @@ public class JinMaker : MonoBehaviour
 		{
 		Vector3 newPos=new Vector3(Random.Range(-1.3f, 1.3f),Random.Range(-0.7f, 0.7f),(Random.Range(-2f, 7f)));
 		Vector3 newPos2=new Vector3(Random.Range(-1.5f, 1.5f),Random.Range(-1f, 1f),0);
-		if(((Camera)MainCamera.GetComponent(typeof(Camera))).backgroundColor.r<32)
+		if(((Camera)MainCamera.GetComponent(typeof(Camera))).backgroundColor.r<32/255f)
 		{
 			Color bgColor=((Camera)MainCamera.GetComponent(typeof(Camera))).backgroundColor;
-			// Each spawn adds 0.001 to the red channel while red stays below 32.
+			// Each spawn adds 0.001 to the red channel (0 to 1) while red stays below 32 of 255.
 			bgColor.r+=0.001f;
 			((Camera)MainCamera.GetComponent(typeof(Camera))).backgroundColor=bgColor;
 		}

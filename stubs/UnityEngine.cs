@@ -291,6 +291,10 @@ namespace UnityEngine
 		public static implicit operator GUIStyle(string name) => new GUIStyle();
 	}
 
+	/// <summary>The GUI event; OnGUI runs once a frame here, so never for a layout pass.</summary>
+	public enum EventType { Layout, Repaint }
+	public class Event { public static Event current { get; } = new Event(); public EventType type => EventType.Repaint; }
+
 	public static class GUIUtility
 	{
 		public static void ScaleAroundPivot(Vector2 scale, Vector2 pivot) { GUI.scale = scale; GUI.pivot = pivot; }

@@ -16,13 +16,13 @@ public class HealthController : MonoBehaviour
 		// The effects scale with damage. At Health 50, blur is 0.25 and shake is about 0.033.
 		if(Health<100)
 		{
-			((MotionBlur)MainCamera.GetComponent(typeof(MotionBlur))).blurAmount=Health/200;
-			((ShakyMove)MainCamera.GetComponent(typeof(ShakyMove))).ShakyAmount=Health/1500;
+			MainCamera.GetComponent<MotionBlur>().blurAmount=Health/200;
+			MainCamera.GetComponent<ShakyMove>().ShakyAmount=Health/1500;
 		}
 		// The check is strictly above 100, so Health of exactly 100 triggers neither branch.
 		if(Health>100)
 		{
-			((ShakyMove)MainCamera.GetComponent(typeof(ShakyMove))).ShakyAmount=0.01f;
+			MainCamera.GetComponent<ShakyMove>().ShakyAmount=0.01f;
 			GameOver.SetActive(true);
 			JinMaker.SetActive(false);
 		}

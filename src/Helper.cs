@@ -21,11 +21,11 @@ public class Helper : MonoBehaviour
 	}
 	public void DisableWalking()
 	{
-		((PointGo2)Player.GetComponent(typeof(PointGo2))).DisableWalking=true;
+		Player.GetComponent<PointGo2>().DisableWalking=true;
 	}
 	public void EnableWalking()
 	{
-		((PointGo2)Player.GetComponent(typeof(PointGo2))).DisableWalking=false;
+		Player.GetComponent<PointGo2>().DisableWalking=false;
 		// Restores audio when walking resumes.
 		AudioListener.volume=1;
 	}

@@ -56,7 +56,7 @@ public class HiddenItemTap : MonoBehaviour
 	{
 		//do whatever when player taps enough times
 		if(ObjectToActive)ObjectToActive.SetActive(true);
-		((Animation)GetComponent(typeof(Animation))).Play(AnimName);
+		GetComponent<Animation>().Play(AnimName);
 		// The reveal happens once; later taps are ignored.
 		finished=true;
 	}

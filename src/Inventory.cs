@@ -19,7 +19,7 @@ public class Inventory : MonoBehaviour {
 	private string Text;
 	public string NeedName;
 	float xxs;
-	float slotNum;
+	int slotNum;
 	public GUIStyle MySkin;
 	public bool adding;
 	public bool removing;
@@ -42,11 +42,11 @@ public class Inventory : MonoBehaviour {
 				item.Add(itemToAdd);
 				itemToAdd.itemName=PointGo2.hit.collider.name;
 				// The description is chosen by the saved language. Any other value leaves it null.
-				if(PlayerPrefs.GetString("lang")=="fa")itemToAdd.itemDesc=((Objects)GameObject.Find(PointGo2.hit.collider.name).GetComponent(typeof(Objects))).itemDescription[0].itemDesc;
-				if(PlayerPrefs.GetString("lang")=="eng")itemToAdd.itemDesc=((Objects)GameObject.Find(PointGo2.hit.collider.name).GetComponent(typeof(Objects))).itemDescription[0].itemDescEng;
-				if(PlayerPrefs.GetString("lang")=="ch")itemToAdd.itemDesc=((Objects)GameObject.Find(PointGo2.hit.collider.name).GetComponent(typeof(Objects))).itemDescription[0].itemDescCh;
+				if(PlayerPrefs.GetString("lang")=="fa")itemToAdd.itemDesc=GameObject.Find(PointGo2.hit.collider.name).GetComponent<Objects>().itemDescription[0].itemDesc;
+				if(PlayerPrefs.GetString("lang")=="eng")itemToAdd.itemDesc=GameObject.Find(PointGo2.hit.collider.name).GetComponent<Objects>().itemDescription[0].itemDescEng;
+				if(PlayerPrefs.GetString("lang")=="ch")itemToAdd.itemDesc=GameObject.Find(PointGo2.hit.collider.name).GetComponent<Objects>().itemDescription[0].itemDescCh;
 	
-				itemToAdd.itemIcon=((Objects)GameObject.Find(PointGo2.hit.collider.name).GetComponent(typeof(Objects))).itemIcon;
+				itemToAdd.itemIcon=GameObject.Find(PointGo2.hit.collider.name).GetComponent<Objects>().itemIcon;
 				adding=false;
 			}
 			yield return new WaitForSeconds(0.5f);
@@ -98,7 +98,7 @@ public class Inventory : MonoBehaviour {
 				// The highlight ends when the timer resets, whether from timeout or a click.
 				if(timer==0)selected=false;
 			}
-			if(Player && ((PointGo2)Player.GetComponent(typeof(PointGo2))).click==g)
+			if(Player && Player.GetComponent<PointGo2>().click==g)
 			{
 				if(PointGo2.hit.collider==null)
 				{
@@ -111,7 +111,7 @@ public class Inventory : MonoBehaviour {
 			if(PointGo2.hit && removing==g)
 			{
 				// Removes the slot that was selected last.
-				item.RemoveAt((int)slotNum);
+				item.RemoveAt(slotNum);
 				Text=string.Empty;
 				selected=false;
 				removing=false;

@@ -23,16 +23,16 @@ public class JinMaker : MonoBehaviour
 		{
 		Vector3 newPos=new Vector3(Random.Range(-1.3f, 1.3f),Random.Range(-0.7f, 0.7f),(Random.Range(-2f, 7f)));
 		Vector3 newPos2=new Vector3(Random.Range(-1.5f, 1.5f),Random.Range(-1f, 1f),0);
-		if(((Camera)MainCamera.GetComponent(typeof(Camera))).backgroundColor.r<32/255f)
+		if(MainCamera.backgroundColor.r<32/255f)
 		{
-			Color bgColor=((Camera)MainCamera.GetComponent(typeof(Camera))).backgroundColor;
+			Color bgColor=MainCamera.backgroundColor;
 			// Each spawn adds 0.001 to the red channel (0 to 1) while red stays below 32 of 255.
 			bgColor.r+=0.001f;
-			((Camera)MainCamera.GetComponent(typeof(Camera))).backgroundColor=bgColor;
+			MainCamera.backgroundColor=bgColor;
 		}
 		// Pitch rises 0.005 per spawn up to 2.2.
-		if(((AudioSource)MainCamera.GetComponent(typeof(AudioSource))).pitch<2.2f)((AudioSource)MainCamera.GetComponent(typeof(AudioSource))).pitch+=0.005f;
-		((AudioSource)MainCamera.GetComponent(typeof(AudioSource))).panStereo=(newPos.x/2);
+		if(MainCamera.GetComponent<AudioSource>().pitch<2.2f)MainCamera.GetComponent<AudioSource>().pitch+=0.005f;
+		MainCamera.GetComponent<AudioSource>().panStereo=(newPos.x/2);
 		Instantiate(Jin, newPos, Quaternion.Euler(0, 0, 0));
 		yield return new WaitForSeconds(Random.Range(1f,3f));
 		Instantiate(Fog, newPos2, Quaternion.Euler(0, 0, 0));

@@ -10,6 +10,6 @@ public class JinMiniGame : MonoBehaviour
 	/// </summary>
 	public void Hurt (int HurtAmount)
 	{
-		((HealthController)GameObject.FindGameObjectWithTag("Player").GetComponent(typeof(HealthController))).Health+=HurtAmount;
+		GameObject.FindGameObjectWithTag("Player").GetComponent<HealthController>().Health+=HurtAmount;
 	}
 }

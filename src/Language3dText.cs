@@ -12,10 +12,10 @@ public class Language3dText : MonoBehaviour
 		if(PlayerPrefs.HasKey("lang")&&PlayerPrefs.GetString("lang")=="eng")
 		{
 			EngText=EngText.Replace("//","\n");
-			((TextMesh)GetComponent(typeof(TextMesh))).text=EngText;
-			((TextMesh)GetComponent(typeof(TextMesh))).font=EngFont;
-			((TextMesh)GetComponent(typeof(TextMesh))).fontSize=FontSize;
-			((Renderer)((TextMesh)GetComponent(typeof(TextMesh))).GetComponent<Renderer>()).sharedMaterial=EngFont.material;
+			GetComponent<TextMesh>().text=EngText;
+			GetComponent<TextMesh>().font=EngFont;
+			GetComponent<TextMesh>().fontSize=FontSize;
+			GetComponent<Renderer>().sharedMaterial=EngFont.material;
 		}
 	}
 

@@ -12,10 +12,10 @@ public class LanguageUiText : MonoBehaviour
 		if(PlayerPrefs.HasKey("lang")&&PlayerPrefs.GetString("lang")=="eng")
 		{
 			// The Persian text component is removed first so it cannot overwrite the English text.
-			if(GetComponent(typeof(PersianUiText)))Destroy(GetComponent(typeof(PersianUiText)));
-			((Text)GetComponent(typeof(Text))).text=EngText;
-			((Text)GetComponent(typeof(Text))).font=EngFont;
-			((Text)GetComponent(typeof(Text))).fontSize=FontSize;
+			if(GetComponent<PersianUiText>())Destroy(GetComponent<PersianUiText>());
+			GetComponent<Text>().text=EngText;
+			GetComponent<Text>().font=EngFont;
+			GetComponent<Text>().fontSize=FontSize;
 		}
 	}
 	/// <summary>
@@ -25,10 +25,10 @@ public class LanguageUiText : MonoBehaviour
 	{
 		if(PlayerPrefs.HasKey("lang")&&PlayerPrefs.GetString("lang")=="eng")
 		{
-			if(GetComponent(typeof(PersianUiText)))Destroy(GetComponent(typeof(PersianUiText)));
-			((Text)GetComponent(typeof(Text))).text=EngText;
-			((Text)GetComponent(typeof(Text))).font=EngFont;
-			((Text)GetComponent(typeof(Text))).fontSize=FontSize;
+			if(GetComponent<PersianUiText>())Destroy(GetComponent<PersianUiText>());
+			GetComponent<Text>().text=EngText;
+			GetComponent<Text>().font=EngFont;
+			GetComponent<Text>().fontSize=FontSize;
 		}
 	}
 }

@@ -30,9 +30,9 @@ public class LeveLcontroller1 : MonoBehaviour
 				BloodyStone.SetActive(true);
 				Card.SetActive(true);
 				BloodyStonebul=true;
-				((TouchPauseMenu)Camera.main.GetComponent(typeof(TouchPauseMenu))).enabled=false;
-				((Inventory)Camera.main.GetComponent(typeof(Inventory))).Showing=false;
-				((Camera)Camera.main.GetComponent(typeof(Camera))).enabled=false;
+				Camera.main.GetComponent<TouchPauseMenu>().enabled=false;
+				Camera.main.GetComponent<Inventory>().Showing=false;
+				Camera.main.enabled=false;
 				Cam2.SetActive(true);
 			}
 			yield return new WaitForSeconds(0.5f);

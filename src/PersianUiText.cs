@@ -9,6 +9,6 @@ public class PersianUiText : MonoBehaviour
 {
 	public void Start ()
 	{
-		((Text)GetComponent(typeof(Text))).text=Persian.Fix(((Text)GetComponent(typeof(Text))).text,99);
+		GetComponent<Text>().text=Persian.Fix(GetComponent<Text>().text,99);
 	}
 }

@@ -26,17 +26,17 @@ public class shakyZoom : MonoBehaviour
     public void OnDisable()
     {
         StopAllCoroutines();
-        ((Camera)this.GetComponent(typeof(Camera))).orthographicSize = FirstZoom;
+        GetComponent<Camera>().orthographicSize = FirstZoom;
     }
     
     public IEnumerator Shake() 
     {
         // The base size is read once per Shake run; sizes stay within FirstZoom ± ShakyAmount, so
         // 5 ± 1 gives 4 to 6.
-        FirstZoom = ((Camera)this.GetComponent(typeof(Camera))).orthographicSize;
+        FirstZoom = GetComponent<Camera>().orthographicSize;
         while(true)
         {
-            ((Camera)this.GetComponent(typeof(Camera))).orthographicSize = UnityEngine.Random.Range((FirstZoom - ShakyAmount), (FirstZoom + ShakyAmount));
+            GetComponent<Camera>().orthographicSize = UnityEngine.Random.Range((FirstZoom - ShakyAmount), (FirstZoom + ShakyAmount));
             // Each new size holds for a random time of up to speed seconds.
             yield return new WaitForSeconds(UnityEngine.Random.Range(0.001f, speed));
         }

@@ -20,7 +20,7 @@ public class touchToLevel : MonoBehaviour
             // 1 and load "tt".
             if (Camera.main.orthographicSize > 0.5f)
             {
-                ((CameraFollow)Camera.main.GetComponent(typeof(CameraFollow))).Height = UnityEngine.Random.Range(0, 0.6f);
+                Camera.main.GetComponent<CameraFollow>().Height = UnityEngine.Random.Range(0, 0.6f);
                 Camera.main.orthographicSize = Camera.main.orthographicSize - 0.01f;
             }
 

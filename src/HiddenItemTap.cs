@@ -39,10 +39,9 @@ public class HiddenItemTap : MonoBehaviour
 	}
 	public void Update ()
 	{
-		bool a=true;
-		if(Taps!=0 && again==a)
+		if(Taps!=0 && again)
 		{
-			timer+=1*Time.deltaTime;
+			timer+=Time.deltaTime;
 		}
 		// A pause longer than MaxTime resets the count, but not while the full count waits for its reveal.
 		if(timer>MaxTime && Taps!=MaxTaps)

@@ -32,11 +32,10 @@ public class Inventory : MonoBehaviour {
 	/// </summary>
 	public System.Collections.IEnumerator Start()
 	{
-		bool a=true;
 		Player=GameObject.Find("Player");
 		while(true)
 		{
-			if(PointGo2.hit && adding==a)
+			if(PointGo2.hit && adding)
 			{
 				itemClass itemToAdd=new itemClass();
 				item.Add(itemToAdd);
@@ -54,8 +53,7 @@ public class Inventory : MonoBehaviour {
 	}
 	public void OnGUI()
 	{
-		bool g=true;
-		if(Showing==g)
+		if(Showing)
 		{
 			GUI.depth=-800;
 			// All layout uses an 800x480 reference screen scaled to the real screen size.
@@ -82,7 +80,7 @@ public class Inventory : MonoBehaviour {
 			if(Text!=string.Empty)
 			{
 				// OnGUI runs for several events a frame; skipping the layout pass counts the time once.
-				if(Event.current.type!=EventType.Layout)timer+=1*Time.deltaTime;
+				if(Event.current.type!=EventType.Layout)timer+=Time.deltaTime;
 				// A description disappears 6 seconds after the last tap.
 				if(timer>6)
 				{
@@ -92,13 +90,13 @@ public class Inventory : MonoBehaviour {
 			}
 			GUI.Label(new Rect(735,369,50,50),Text,MySkin);
 			
-			if(selected==g)
+			if(selected)
 			{
 				if(timer!=0)GUI.Box(new Rect(722-xxs,410,64,64),SelectedItem,string.Empty);
 				// The highlight ends when the timer resets, whether from timeout or a click.
 				if(timer==0)selected=false;
 			}
-			if(Player && Player.GetComponent<PointGo2>().click==g)
+			if(Player && Player.GetComponent<PointGo2>().click)
 			{
 				if(PointGo2.hit.collider==null)
 				{
@@ -108,7 +106,7 @@ public class Inventory : MonoBehaviour {
 				}
 				if(PointGo2.hit.collider!=null)Text=string.Empty;
 			}
-			if(PointGo2.hit && removing==g)
+			if(PointGo2.hit && removing)
 			{
 				// Removes the slot that was selected last.
 				item.RemoveAt(slotNum);

@@ -12,9 +12,8 @@ public class playSound : MonoBehaviour
 
     public void Update()
     {
-        bool a = true;
         // Setting chek plays the source once and clears chek; once skips only the very next frame.
-        if (chek == a && !once)
+        if (chek && !once)
         {
             this.GetComponent<AudioSource>().Play();
             chek = false;

@@ -13,7 +13,7 @@ public class presentsText : MonoBehaviour
     {
         // textAlpha becomes the GUI color alpha, so 0 hides both labels and 1 draws them fully
         // opaque.
-        float a = textAlpha; Color b = GUI.color; float g; b.a = g = a; Color h; GUI.color = h = b;
+        Color color = GUI.color; color.a = textAlpha; GUI.color = color;
         // Layout is authored for 800x480; a 1600x960 screen scales every rect and position by 2.
         GUIUtility.ScaleAroundPivot(new Vector2((Screen.width / 800f), (Screen.height / 480f)), Vector2.zero);
         // Draws nothing when lang is neither "fa" nor "eng", including when it is unset.

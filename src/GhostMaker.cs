@@ -21,9 +21,9 @@ public class GhostMaker : MonoBehaviour
 		while(true){
 		Vector3 newPos=new Vector3(Random.Range(-1.3f, 1.3f),Random.Range(-0.9f, 0.7f), 0);
 		Vector3 newPos2=new Vector3(Random.Range(-1.5f, 1.5f),Random.Range(-1f, 1f), 0);
-		Instantiate(Ghost,newPos, Quaternion.Euler(0,0,0));
+		Instantiate(Ghost,newPos, Quaternion.identity);
 		yield return new WaitForSeconds(Random.Range(1f,3f));
-		Instantiate(OtherObj,newPos2, Quaternion.Euler(0,0,0));
+		Instantiate(OtherObj,newPos2, Quaternion.identity);
 		// The gap is drawn from (MinDelay - GhostDelayMin) to (MaxDelay - GhostDelayMax). For
 		// example, with MinDelay 4, MaxDelay 6 and both GhostDelay values at 1, the gap is 3 to 5
 		// seconds.

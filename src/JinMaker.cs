@@ -33,9 +33,9 @@ public class JinMaker : MonoBehaviour
 		// Pitch rises 0.005 per spawn up to 2.2.
 		if(MainCamera.GetComponent<AudioSource>().pitch<2.2f)MainCamera.GetComponent<AudioSource>().pitch+=0.005f;
 		MainCamera.GetComponent<AudioSource>().panStereo=(newPos.x/2);
-		Instantiate(Jin, newPos, Quaternion.Euler(0, 0, 0));
+		Instantiate(Jin, newPos, Quaternion.identity);
 		yield return new WaitForSeconds(Random.Range(1f,3f));
-		Instantiate(Fog, newPos2, Quaternion.Euler(0, 0, 0));
+		Instantiate(Fog, newPos2, Quaternion.identity);
 		// Same shrinking gap as the ghost spawner: from (MinDelay - JinDelayMin) to (MaxDelay -
 		// JinDelayMax).
 		yield return new WaitForSeconds(Random.Range(MinDelay - JinDelayMin, MaxDelay - JinDelayMax));

@@ -230,7 +230,7 @@ namespace UnityEngine
 
 	public struct Quaternion
 	{
-		public static Quaternion Euler(float x, float y, float z) => default;
+		public static Quaternion identity => default;
 	}
 
 	public struct Color
@@ -284,6 +284,11 @@ namespace UnityEngine
 	public static class Screen
 	{
 		public static int width = 800, height = 480, sleepTimeout;
+	}
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
 	}
 
 	public class GUIStyle

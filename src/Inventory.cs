@@ -18,7 +18,7 @@ public class Inventory : MonoBehaviour {
 	float timer;
 	private string Text;
 	public string NeedName;
-	float xxs;
+	float selectedOffset;
 	int slotNum;
 	public GUIStyle MySkin;
 	public bool adding;
@@ -74,7 +74,7 @@ public class Inventory : MonoBehaviour {
 					timer=0;
 					// Matches the slot's offset from 722 so the highlight box covers the tapped
 					// slot.
-					xxs=i*78;
+					selectedOffset=i*78;
 				}
 			}
 			if(Text!=string.Empty)
@@ -92,7 +92,7 @@ public class Inventory : MonoBehaviour {
 			
 			if(selected)
 			{
-				if(timer!=0)GUI.Box(new Rect(722-xxs,410,64,64),SelectedItem,string.Empty);
+				if(timer!=0)GUI.Box(new Rect(722-selectedOffset,410,64,64),SelectedItem,string.Empty);
 				// The highlight ends when the timer resets, whether from timeout or a click.
 				if(timer==0)selected=false;
 			}

@@ -56,7 +56,7 @@ namespace UnityEngine
 		}
 		internal void Add(Component c) { c.gameObject = this; components.Add(c); }
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
-		public Component AddComponent(Type type)
+		internal Component AddComponent(Type type)
 		{
 			foreach (RequireComponent r in type.GetCustomAttributes<RequireComponent>(true))
 				if (GetComponent(r.type) == null) AddComponent(r.type);
@@ -64,7 +64,7 @@ namespace UnityEngine
 			Add(c);
 			return c;
 		}
-		public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
+		internal Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 		public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
 		public static GameObject Find(string name) => Host.objects.FirstOrDefault(g => g.self && g.name == name);
 		public static GameObject FindGameObjectWithTag(string tag) => Host.objects.FirstOrDefault(g => g.self && g.tag == tag);
@@ -77,7 +77,6 @@ namespace UnityEngine
 		public Transform transform => gameObject.transform;
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
 		internal override bool alive => !destroyed && gameObject.alive;
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 	}
 
